@@ -34,7 +34,7 @@ namespace CalteVel
         public bool _notHomed = true;
         public bool _LSreached;
         private bool _Stop;
-        public ControllerCOM controller;
+        public FakeControllerCOM controller;
         public Parameters parameters;
         public MainWin main;
         public Helper_Forms.Please_wait progressForm;
@@ -42,7 +42,7 @@ namespace CalteVel
         /// <summary>
         /// consructor
         /// </summary>
-        public BeamExpanderTab(ControllerCOM controller, Parameters parameters, MainWin main, int id)
+        public BeamExpanderTab(FakeControllerCOM controller, Parameters parameters, MainWin main, int id)
         {
             InitializeComponent();
             this.parameters = parameters;

@@ -1,0 +1,42 @@
+using log4net;
+using System.Windows.Forms;
+using CalteVel.Properties;
+
+namespace CalteVel
+{
+    public partial class MainWin : Form
+    {
+        private static readonly ILog log = LogManager.GetLogger(typeof(MainWin));
+
+        // \dPurpose: Main window holding the device tabs.
+        // \dNotes: Connects the device on the serial port named in the settings.
+        public MainWin()
+        {
+            InitializeComponent();
+            ConnectAction("Connect", Settings.Default.Port);
+        }
+
+        // \dPurpose: Connects the device on the given port and shows its tab.
+        // \dNotes: A tab already there for that port is replaced (reconnect after a lost connection).
+        public void ConnectAction(string action, string port)
+        {
+            if (action != "Connect") return;
+            log.Info("Connecting to " + port);
+            FakeControllerCOM controller = new FakeControllerCOM(port, "MBE");
+            controller.OpenPort();
+            Parameters parameters = new Parameters { Port = port, Serial = controller.GetSerial(), DeviceName = controller.GetName() };
+            foreach (TabPage page in TabControl.TabPages)
+            {
+                if (page is BeamExpanderTab old && old.parameters.Port == port)
+                {
+                    TabControl.TabPages.Remove(old);
+                    old.Dispose();
+                    break;
+                }
+            }
+            BeamExpanderTab tab = new BeamExpanderTab(controller, parameters, this, TabControl.TabCount);
+            TabControl.TabPages.Add(tab);
+            TabControl.SelectedTab = tab;
+        }
+    }
+}
