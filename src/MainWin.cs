@@ -1,4 +1,5 @@
 using log4net;
+using System;
 using System.Windows.Forms;
 using CalteVel.Properties;
 
@@ -37,6 +38,22 @@ namespace CalteVel
             BeamExpanderTab tab = new BeamExpanderTab(controller, parameters, this, TabControl.TabCount);
             TabControl.TabPages.Add(tab);
             TabControl.SelectedTab = tab;
+            ModelMenu.DropDownItems.Clear();
+            foreach (string model in parameters.presetList)
+            {
+                ModelMenu.DropDownItems.Add(model, null, Model_Click);
+            }
+        }
+
+        // \dPurpose: Sets the model chosen in the Model menu on the current tab.
+        private void Model_Click(object sender, EventArgs e)
+        {
+            string model = ((ToolStripItem)sender).Text;
+            BeamExpanderTab tab = (BeamExpanderTab)TabControl.SelectedTab;
+            tab.parameters.Model = model;
+            tab.parameters.isCustomPreset = false;
+            tab.ModelLabel.Text = "Model: " + model;
+            log.Info("Model chosen: " + model);
         }
     }
 }

@@ -32,18 +32,58 @@ namespace CalteVel.Tests
             return condition();
         }
 
+        // Starts the program's main window and waits until its tab has read the status.
+        private static MainWin Start()
+        {
+            MainWin win = new MainWin();
+            win.Show();
+            Assert.True(Pump(() => Tab(win).StatStripStatus.Text == "Ready!"));
+            return win;
+        }
+
+        private static BeamExpanderTab Tab(MainWin win)
+        {
+            return (BeamExpanderTab)win.TabControl.SelectedTab;
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        // Chooses a model in the Model menu, types the value, presses GO and waits until the move has ended.
+        private static void Go(MainWin win, string model, string value)
+        {
+            win.ModelMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == model).PerformClick();
+            Find<TextBox>(Tab(win), "ValueBox").Text = value;
+            Button go = Find<Button>(Tab(win), "GoStopButton");
+            go.PerformClick();
+            Assert.True(Pump(() => go.Text == "GO"));
+        }
+
         [Fact]
         public void StartConnectsPollsAndLogsWithTheSerial()
         {
-            using (MainWin win = new MainWin())
+            using (MainWin win = Start())
             {
-                win.Show();
-                BeamExpanderTab tab = (BeamExpanderTab)win.TabControl.SelectedTab;
-                Assert.True(Pump(() => tab.StatStripStatus.Text == "Ready!"));
+                BeamExpanderTab tab = Tab(win);
                 Assert.Equal("1MOT12345678", tab.StatStripSerial.Text);
                 Assert.Equal("Pos: 0; 0", tab.StatStripPos.Text);
                 Assert.Contains(logged.GetEvents(), e => e.RenderedMessage == "Main MBE tab entered."
                     && "1MOT12345678".Equals(e.LookupProperty("serial")?.ToString()));
+            }
+        }
+    
+        [Fact]
+        public void ModelChosenInTheMenuMovesToCalcPositionsOnGo()
+        {
+            using (MainWin win = Start())
+            {
+                Go(win, "MBE-1x-2x-532-V3.3", "1.5");
+                // Calc(1.5) of MBE-1x-2x-532-V3.3, worked out by hand from its polynomials.
+                Assert.Equal(-219631, Tab(win).controller.GetPosition(1));
+                Assert.Equal(-110619, Tab(win).controller.GetPosition(2));
+                Assert.Equal("Model: MBE-1x-2x-532-V3.3", Tab(win).ModelLabel.Text);
             }
         }
     }
