@@ -1,5 +1,6 @@
 using log4net;
 using System;
+using System.IO;
 using System.Windows.Forms;
 using CalteVel.Properties;
 
@@ -43,15 +44,33 @@ namespace CalteVel
             {
                 ModelMenu.DropDownItems.Add(model, null, Model_Click);
             }
+            string presets = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Presets");
+            foreach (string file in Directory.Exists(presets) ? Directory.GetFiles(presets) : new string[0])
+            {
+                ModelMenu.DropDownItems.Add(Path.GetFileNameWithoutExtension(file), null, Model_Click).Tag = file;
+            }
         }
 
         // \dPurpose: Sets the model chosen in the Model menu on the current tab.
+        // \dNotes: A custom preset loads its points; the expansion bar then steps through them.
         private void Model_Click(object sender, EventArgs e)
         {
             string model = ((ToolStripItem)sender).Text;
+            string file = ((ToolStripItem)sender).Tag as string;
             BeamExpanderTab tab = (BeamExpanderTab)TabControl.SelectedTab;
+            if (file != null)
+            {
+                Calibration_Mot.LoadPreset(file);
+                tab.ExpansionBar.Minimum = 0;
+                tab.ExpansionBar.Maximum = Calibration_Mot.presetCoord.Count - 1;
+            }
+            else
+            {
+                tab.ExpansionBar.Minimum = 10;
+                tab.ExpansionBar.Maximum = 60;
+            }
             tab.parameters.Model = model;
-            tab.parameters.isCustomPreset = false;
+            tab.parameters.isCustomPreset = file != null;
             tab.ModelLabel.Text = "Model: " + model;
             log.Info("Model chosen: " + model);
         }

@@ -2,6 +2,7 @@ using log4net.Appender;
 using log4net.Config;
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -85,6 +86,29 @@ namespace CalteVel.Tests
                 Assert.Equal(-110619, Tab(win).controller.GetPosition(2));
                 Assert.Equal("Model: MBE-1x-2x-532-V3.3", Tab(win).ModelLabel.Text);
             }
+        }
+    
+        [Fact]
+        public void CustomPresetChosenInTheMenuMovesToThePointOnGo()
+        {
+            using (MainWin win = Start())
+            {
+                Go(win, "Custom-example", "2");
+                // Point 2 of src/Presets/Custom-example.txt.
+                Assert.Equal(-304989, Tab(win).controller.GetPosition(1));
+                Assert.Equal(-82428, Tab(win).controller.GetPosition(2));
+                Assert.Equal(4, Tab(win).ExpansionBar.Maximum);
+            }
+        }
+
+        [Fact]
+        public void LoadPresetReadsEveryPoint()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "1;-100;-200\n2;-300;-400\n\n3;-500;-600\n");
+            Calibration_Mot.LoadPreset(file);
+            File.Delete(file);
+            Assert.Equal(new[] { (1, -100, -200), (2, -300, -400), (3, -500, -600) }, Calibration_Mot.presetCoord);
         }
     }
 }
