@@ -518,6 +518,7 @@ namespace CalteVel
                     progressForm.Close();
                 }));
                 log.Info("Home position reached");
+                _calibrated = true;
             }
             catch (OperationCanceledException)
             {

@@ -113,7 +113,7 @@ namespace CalteVel
 
             if (_moving)
             {
-                status = new byte[] { 0xc0, 0, 0, 0 };
+                status = new byte[] { 0x03, 0, 0, 0 };
             }
             else
             {

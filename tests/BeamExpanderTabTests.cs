@@ -110,5 +110,35 @@ namespace CalteVel.Tests
             File.Delete(file);
             Assert.Equal(new[] { (1, -100, -200), (2, -300, -400), (3, -500, -600) }, Calibration_Mot.presetCoord);
         }
+    
+        [Fact]
+        public void ZeroPointCalibrationHomesBothMotorsAndCalibrates()
+        {
+            using (MainWin win = Start())
+            {
+                Find<Button>(Tab(win), "HomeButton").PerformClick();
+                Assert.True(Pump(() => Tab(win)._calibrated));
+                Assert.Equal(-20000, Tab(win).controller.GetPosition(1));
+                Assert.Equal(-20000, Tab(win).controller.GetPosition(2));
+                Assert.False(Tab(win).controller.IsMoving(1));
+                Assert.False(Tab(win).progressForm.Visible);
+            }
+        }
+
+        [Fact]
+        public void StopInThePleaseWaitDialogCancelsHoming()
+        {
+            using (MainWin win = Start())
+            {
+                Button home = Find<Button>(Tab(win), "HomeButton");
+                System.Windows.Forms.Timer stop = new System.Windows.Forms.Timer { Interval = 500 };
+                stop.Tick += (s, e) => { stop.Stop(); Find<Button>(Tab(win).progressForm, "StopButton").PerformClick(); };
+                stop.Start();
+                home.PerformClick();
+                Assert.True(Pump(() => home.Text != "STOP"));
+                Assert.False(Tab(win)._calibrated);
+                Assert.Contains(logged.GetEvents(), e => e.RenderedMessage == "Home position calibration canceled");
+            }
+        }
     }
 }
