@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -52,14 +53,38 @@ namespace CalteVel.Tests
             return (T)root.Controls.Find(name, true).Single();
         }
 
+        private static void Choose(MainWin win, string model)
+        {
+            win.ModelMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == model).PerformClick();
+        }
+
+        // Does what the user does and waits until the move it starts has ended (the GO button reads GO again).
+        private static void AndWait(MainWin win, Action action)
+        {
+            Button go = Find<Button>(Tab(win), "GoStopButton");
+            action();
+            Assert.True(Pump(() => go.Text == "GO"));
+        }
+
         // Chooses a model in the Model menu, types the value, presses GO and waits until the move has ended.
         private static void Go(MainWin win, string model, string value)
         {
-            win.ModelMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == model).PerformClick();
+            Choose(win, model);
             Find<TextBox>(Tab(win), "ValueBox").Text = value;
-            Button go = Find<Button>(Tab(win), "GoStopButton");
-            go.PerformClick();
-            Assert.True(Pump(() => go.Text == "GO"));
+            AndWait(win, () => Find<Button>(Tab(win), "GoStopButton").PerformClick());
+        }
+
+        // Releases the mouse button over a slider.
+        private static void Release(Control bar)
+        {
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+        }
+
+        private static void AssertPositions(MainWin win, int expansion, int divergence)
+        {
+            Assert.Equal(expansion, Tab(win).controller.GetPosition(1));
+            Assert.Equal(divergence, Tab(win).controller.GetPosition(2));
         }
 
         [Fact]
@@ -82,8 +107,7 @@ namespace CalteVel.Tests
             {
                 Go(win, "MBE-1x-2x-532-V3.3", "1.5");
                 // Calc(1.5) of MBE-1x-2x-532-V3.3, worked out by hand from its polynomials.
-                Assert.Equal(-219631, Tab(win).controller.GetPosition(1));
-                Assert.Equal(-110619, Tab(win).controller.GetPosition(2));
+                AssertPositions(win, -219631, -110619);
                 Assert.Equal("Model: MBE-1x-2x-532-V3.3", Tab(win).ModelLabel.Text);
             }
         }
@@ -95,8 +119,7 @@ namespace CalteVel.Tests
             {
                 Go(win, "Custom-example", "2");
                 // Point 2 of src/Presets/Custom-example.txt.
-                Assert.Equal(-304989, Tab(win).controller.GetPosition(1));
-                Assert.Equal(-82428, Tab(win).controller.GetPosition(2));
+                AssertPositions(win, -304989, -82428);
                 Assert.Equal(4, Tab(win).ExpansionBar.Maximum);
             }
         }
@@ -118,8 +141,7 @@ namespace CalteVel.Tests
             {
                 Find<Button>(Tab(win), "HomeButton").PerformClick();
                 Assert.True(Pump(() => Tab(win)._calibrated));
-                Assert.Equal(-20000, Tab(win).controller.GetPosition(1));
-                Assert.Equal(-20000, Tab(win).controller.GetPosition(2));
+                AssertPositions(win, -20000, -20000);
                 Assert.False(Tab(win).controller.IsMoving(1));
                 Assert.False(Tab(win).progressForm.Visible);
             }
@@ -138,6 +160,98 @@ namespace CalteVel.Tests
                 Assert.True(Pump(() => home.Text != "STOP"));
                 Assert.False(Tab(win)._calibrated);
                 Assert.Contains(logged.GetEvents(), e => e.RenderedMessage == "Home position calibration canceled");
+            }
+        }
+    
+        [Fact]
+        public void PlusAndMinusStepOneTenthAndMinusStopsAtTheMinimum()
+        {
+            using (MainWin win = Start())
+            {
+                BeamExpanderTab tab = Tab(win);
+                Go(win, "MBE-1x-2x-532-V3.3", "1.5");
+                AndWait(win, () => Find<Button>(tab, "PlusButton").PerformClick());
+                Assert.Equal(16, tab.ExpansionBar.Value);
+                AssertPositions(win, tab.Calc(1.6)[0], tab.Calc(1.6)[1]);
+                AndWait(win, () => Find<Button>(tab, "MinusButton").PerformClick());
+                Assert.Equal(15, tab.ExpansionBar.Value);
+                AssertPositions(win, -219631, -110619);
+                tab.ExpansionBar.Value = tab.ExpansionBar.Minimum;
+                AndWait(win, () => Find<Button>(tab, "MinusButton").PerformClick());
+                Assert.Equal(tab.ExpansionBar.Minimum, tab.ExpansionBar.Value);
+                AssertPositions(win, -219631, -110619);
+            }
+        }
+
+        [Fact]
+        public void ReleasingTheExpansionBarMovesToItsValue()
+        {
+            using (MainWin win = Start())
+            {
+                BeamExpanderTab tab = Tab(win);
+                Choose(win, "MBE-1x-2x-532-V3.3");
+                tab.ExpansionBar.Value = 30;
+                AndWait(win, () => Release(tab.ExpansionBar));
+                AssertPositions(win, tab.Calc(3.0)[0], tab.Calc(3.0)[1]);
+            }
+        }
+
+        [Fact]
+        public void ReleasingTheDivergenceSliderCorrectsTheDivergenceMotorByItsBand()
+        {
+            using (MainWin win = Start())
+            {
+                BeamExpanderTab tab = Tab(win);
+                Choose(win, "MBE-1x-2x-532-V3.3");
+                tab.ExpansionBar.Value = 20;
+                tab.DivergenceAdjust.Value = 10;
+                AndWait(win, () => Release(tab.DivergenceAdjust));
+                // 1.6x..2.5x band: 10 % of 300000 steps.
+                AssertPositions(win, tab.Calc(2.0)[0], tab.Calc(2.0)[1] - 30000);
+            }
+        }
+
+        [Fact]
+        public void GoButtonReadingStopStopsAllMotorsAtTheNextStatusRead()
+        {
+            using (MainWin win = Start())
+            {
+                Button go = Find<Button>(Tab(win), "GoStopButton");
+                Stopwatch moving = Stopwatch.StartNew();
+                _ = Tab(win).controller.MoveAllTo(-1000, -1000);
+                Assert.True(Pump(() => go.Text == "STOP"));
+                go.PerformClick();
+                Assert.True(Pump(() => go.Text == "GO"));
+                // The simulated move alone lasts 2 s.
+                Assert.True(moving.ElapsedMilliseconds < 1500, moving.ElapsedMilliseconds + " ms");
+                Assert.False(Tab(win).controller.IsMoving(1));
+            }
+        }
+
+        [Fact]
+        public void StatusReadShowsThePositionsNegatedAndMovingThenReady()
+        {
+            using (MainWin win = Start())
+            {
+                BeamExpanderTab tab = Tab(win);
+                _ = tab.controller.MoveAllTo(-1234, -5678);
+                Assert.True(Pump(() => tab.StatStripStatus.Text == "Moving!"));
+                Assert.Equal("Pos: 1234; 5678", tab.StatStripPos.Text);
+                Assert.True(Pump(() => tab.StatStripStatus.Text == "Ready!"));
+            }
+        }
+
+        [Fact]
+        public void CalcGivesTheModelsPolynomialAndZeroForAnUnknownModel()
+        {
+            using (MainWin win = new MainWin())
+            {
+                BeamExpanderTab tab = Tab(win);
+                tab.parameters.Model = "MBE-1x-2x-343-V3.4.3";
+                // y1(1.5) = 209770.0008, y2(1.5) = 116674.9993 from the model's polynomials.
+                Assert.Equal(new[] { -209770, -116675 }, tab.Calc(1.5));
+                tab.parameters.Model = "MBE-unknown";
+                Assert.Equal(new[] { 0, 0 }, tab.Calc(1.5));
             }
         }
     }
