@@ -99,7 +99,7 @@ namespace CalteVel.Tests
                     && "1MOT12345678".Equals(e.LookupProperty("serial")?.ToString()));
             }
         }
-    
+
         [Fact]
         public void ModelChosenInTheMenuMovesToCalcPositionsOnGo()
         {
@@ -111,7 +111,7 @@ namespace CalteVel.Tests
                 Assert.Equal("Model: MBE-1x-2x-532-V3.3", Tab(win).ModelLabel.Text);
             }
         }
-    
+
         [Fact]
         public void CustomPresetChosenInTheMenuMovesToThePointOnGo()
         {
@@ -133,7 +133,7 @@ namespace CalteVel.Tests
             File.Delete(file);
             Assert.Equal(new[] { (1, -100, -200), (2, -300, -400), (3, -500, -600) }, Calibration_Mot.presetCoord);
         }
-    
+
         [Fact]
         public void ZeroPointCalibrationHomesBothMotorsAndCalibrates()
         {
@@ -162,7 +162,7 @@ namespace CalteVel.Tests
                 Assert.Contains(logged.GetEvents(), e => e.RenderedMessage == "Home position calibration canceled");
             }
         }
-    
+
         [Fact]
         public void PlusAndMinusStepOneTenthAndMinusStopsAtTheMinimum()
         {
