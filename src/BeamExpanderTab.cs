@@ -656,16 +656,16 @@ namespace CalteVel
         {
             HomeCancellation = new CancellationTokenSource();
             GoStopButton.Text = "STOP";
-            int k = 0;
-            int l = 0;
+            int expansion = 0;
+            int divergence = 0;
             if (!parameters.isCustomPreset)
             {
                 double mag = ExpansionBar.Value / 10.0;
                 int[] magRes = Calc(mag);
                 if (magRes[0] != 0 || magRes[1] != 0)
                 {
-                    k = magRes[0];
-                    l = magRes[1] + DivAdjust;
+                    expansion = magRes[0];
+                    divergence = magRes[1] + DivAdjust;
                 }
                 else
                 {
@@ -678,8 +678,8 @@ namespace CalteVel
                 {
                     if (preset.PointNumber == ExpansionBar.Value + 1)
                     {
-                        k = preset.Expansion;
-                        l = preset.Divergence;
+                        expansion = preset.Expansion;
+                        divergence = preset.Divergence;
                     }
                 }
             } 
@@ -691,10 +691,10 @@ namespace CalteVel
             try
             {
                 MainValue.Value = ExpansionBar.Value;
-                log.Info("Trying to change lens values. Exp: " + k + "; Div: " + l);
+                log.Info("Trying to change lens values. Exp: " + expansion + "; Div: " + divergence);
                 try
                 {
-                    await this.GoTo(k, l);
+                    await this.GoTo(expansion, divergence);
                 }
                 catch (Exception ge)
                 {
