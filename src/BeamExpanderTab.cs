@@ -446,8 +446,7 @@ namespace CalteVel
         {
             log.Info("*** Home procedure started!");
 
-            string s = "";
-            s = ((Ambiance_Button_2)sender).Text;
+            string buttonText = ((Ambiance_Button_2)sender).Text;
             ((Ambiance_Button_2)sender).Text = "STOP";
             ((Ambiance_Button_2)sender).ForeColor = Color.FromArgb(178, 24, 25);
             HomeCancellation = new CancellationTokenSource();
@@ -540,7 +539,7 @@ namespace CalteVel
             finally
             {
                 HomeCancellation = null;
-                ((Ambiance_Button_2)sender).Text = s;
+                ((Ambiance_Button_2)sender).Text = buttonText;
                 ((Ambiance_Button_2)sender).ForeColor = Color.FromArgb(154, 163, 172);
             }
         }
