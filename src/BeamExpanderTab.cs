@@ -229,8 +229,8 @@ namespace CalteVel
 
             if (this.status != null)
             {
-                this.position1 = this.parameters.Position1 = -BitConverter.ToInt32(new Byte[] { this.status[4], this.status[5], this.status[6], this.status[7] }, 0);
-                this.position2 = this.parameters.Position2 = -BitConverter.ToInt32(new Byte[] { this.status[12], this.status[13], this.status[14], this.status[15] }, 0);
+                this.position1 = this.parameters.Position1 = -BitConverter.ToInt32(this.status, 4);
+                this.position2 = this.parameters.Position2 = -BitConverter.ToInt32(this.status, 12);
                 if (IsBitSet(this.status[0], 0) || IsBitSet(this.status[0], 1) || IsBitSet(this.status[8], 0) || IsBitSet(this.status[8], 1))
                 {
                     this._moving = true;
