@@ -97,19 +97,14 @@ namespace CalteVel
         }
         public byte[] GetStatus(int motor)
         {
-            byte[] empty = new byte[] { };
-            return empty;
+            return new byte[] { };
         }
 
         public byte[] GetAllStatus()
         {
-            byte[] firstStatus = null;
-            byte[] secondStatus = null;
             byte[] position1 = BitConverter.GetBytes(_position1);
             byte[] position2 = BitConverter.GetBytes(_position2);
-            byte[] head1 = new byte[] { 0xc0 };
-            byte[] head2 = new byte[] { 0x00, 0x00 };
-            byte[] status = null;
+            byte[] status;
 
             if (_moving)
             {
@@ -119,8 +114,8 @@ namespace CalteVel
             {
                 status = new byte[] { 0, 0, 0, 0 };
             }
-            firstStatus = Combine2(status, position1);
-            secondStatus = Combine2(status, position2);
+            byte[] firstStatus = Combine2(status, position1);
+            byte[] secondStatus = Combine2(status, position2);
             return Combine2(firstStatus, secondStatus);
         }
 
